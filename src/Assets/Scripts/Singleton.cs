@@ -9,6 +9,19 @@ public class Singleton : MonoBehaviour
 {
 	public static Singleton instance;
 
+	// 마켓 (0 : 구글, 1 : 원스토어, 2 : 애플)
+	public static class GAME_MARKET
+	{
+		public const int GAME_MARKET_ONESTORE = 1;
+	}
+
+	// 언어 (1 : 일본어, 2 : 한국어)
+	public static class GAME_LANGUAGE
+	{
+		public const int GAME_LANGUAGE_JAPANESE = 1;
+		public const int GAME_LANGUAGE_KOREAN = 2;
+	}
+
 	private BannerView bannerView;
 	private AdRequest request;
 

@@ -1,0 +1,11 @@
+// 쿠폰 종류 (InfoController.CouponSuccess)
+public enum COUPON
+{
+	CHAPTER2,
+	PRINCE,
+	INDIAN,
+	WITCH,
+	PRINCESS,
+	CHAPTER8,
+	MERMAID
+}
