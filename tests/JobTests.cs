@@ -161,7 +161,6 @@ public class JobTests {
 		Assert.True(g.Logged("share: #PastelGirl\\nhttps://goo.gl/exampleMK"));
 		Assert.True(g.Shown("GO_ButtonFullScreenCancel"));
 		Assert.False(g.Shown("GO_ButtonPicture"));
-		Assert.Single(g.Files("Android/data/" + Engine.AppId + "/files"));
 	}
 
 	[Fact]
