@@ -16,7 +16,7 @@ namespace DG.Tweening {
 		internal Action<float> A_Apply;
 		internal float fDuration, fElapsed;
 		internal Ease eEase;
-		internal bool bUnscaled, bPaused;
+		internal bool bUnscaled;
 		internal TweenCallback onComplete;
 
 		internal float Eased(float t) {
@@ -39,7 +39,10 @@ namespace DG.Tweening {
 		static readonly List<Tween> L_Tweens = new List<Tween>();
 		static DOTween() { Engine.Reset += L_Tweens.Clear; }
 
-		internal static bool Busy { get { return L_Tweens.Any(t => !t.bPaused); } }
+		internal static bool Busy { get { return L_Tweens.Count > 0; } }
+
+		// 멈춘 트윈은 다시 돌지 않는다
+		internal static void Pause(Tween t) { L_Tweens.Remove(t); }
 
 		internal static Tweener To(float fFrom, float fTo, float fDuration, Action<float> A_Set) {
 			Tweener t = new Tweener { fDuration = fDuration, A_Apply = p => A_Set(fFrom + (fTo - fFrom) * p) };
@@ -49,7 +52,6 @@ namespace DG.Tweening {
 
 		internal static void Update(float fDelta, float fUnscaledDelta) {
 			foreach(Tween t in L_Tweens.ToList()) {
-				if(t.bPaused) continue;
 				t.fElapsed += t.bUnscaled ? fUnscaledDelta : fDelta;
 				float p = t.fDuration <= 0f ? 1f : Math.Min(1f, t.fElapsed / t.fDuration);
 				t.A_Apply(t.Eased(p));
@@ -104,7 +106,7 @@ namespace DG.Tweening {
 		}
 
 		public void DOPause() {
-			foreach(Tween t in L_Own) t.bPaused = true;
+			foreach(Tween t in L_Own) DOTween.Pause(t);
 		}
 	}
 }

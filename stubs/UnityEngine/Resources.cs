@@ -68,16 +68,13 @@ namespace UnityEngine {
 	// 렌더러가 없으므로 화면은 빈 픽셀
 	public class Texture2D : Object {
 		internal Image<Rgba32> I_Pixels;
-		public int width { get; private set; }
-		public int height { get; private set; }
 		public Texture2D(int width, int height, TextureFormat textureFormat, bool mipChain) {
-			this.width = width;
-			this.height = height;
 			I_Pixels = new Image<Rgba32>(width, height);
 		}
 		public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps) {
-			I_Pixels.Dispose();
-			I_Pixels = new Image<Rgba32>(width, height, new Rgba32(255, 255, 255, 255));
+			for(int y = 0; y < I_Pixels.Height; y++) {
+				for(int x = 0; x < I_Pixels.Width; x++) I_Pixels[x, y] = new Rgba32(255, 255, 255, 255);
+			}
 		}
 		public void Apply() { }
 		public byte[] EncodeToJPG() {
