@@ -72,7 +72,8 @@ public class Player {
 		foreach((Type type, string sHost) in T_Hosts) {
 			bool bWindow = sHost.StartsWith("GO_Window");
 			IEnumerable<FieldInfo> fields = type.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
-			if(type == typeof(SaveLoadController)) fields = fields.OrderBy(f => f.FieldType.IsArray ? 1 + (L_Layers.IndexOf(f.Name.Replace("GO_Data", "GO_")) + 100) % 100 : 0);
+			// 세이브 슬롯의 미니 캐릭터는 레이어 순서대로, 그 외 배열은 그 뒤에
+			if(type == typeof(SaveLoadController)) fields = fields.OrderBy(f => !f.FieldType.IsArray ? -1 : L_Layers.Contains(f.Name.Replace("GO_Data", "GO_")) ? L_Layers.IndexOf(f.Name.Replace("GO_Data", "GO_")) : L_Layers.Count);
 			foreach(FieldInfo f in fields) {
 				Type t = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
 				if(t != typeof(GameObject) && !typeof(Component).IsAssignableFrom(t)) continue;

@@ -49,10 +49,7 @@ namespace UnityEngine {
 	public class BoxCollider2D : Collider2D {
 		public Vector2 size { get; set; }
 		public Vector2 offset { get; set; }
-		internal bool Contains(Vector2 p) {
-			Vector3 c = transform.position + (Vector3)offset;
-			return Math.Abs(p.x - c.x) <= size.x / 2f && Math.Abs(p.y - c.y) <= size.y / 2f;
-		}
+		internal bool Contains(Vector2 p) { return Engine.Within(p, transform.position + (Vector3)offset, size); }
 		internal bool Overlaps(BoxCollider2D other) {
 			Vector3 a = transform.position + (Vector3)offset, b = other.transform.position + (Vector3)other.offset;
 			return Math.Abs(a.x - b.x) < (size.x + other.size.x) / 2f && Math.Abs(a.y - b.y) < (size.y + other.size.y) / 2f;

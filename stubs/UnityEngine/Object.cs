@@ -51,13 +51,15 @@ namespace UnityEngine {
 		// Awake (once) and OnEnable when an object turns on, OnDisable when it turns off, children included
 		internal void Activate(bool bOn) {
 			if(!bInScene) return;
-			foreach(Behaviour b in L_Components.OfType<Behaviour>().ToList()) {
-				if(bOn && !b.bAwoken) { b.bAwoken = true; b.Call("Awake"); }
-				if(b.enabled && activeInHierarchy == bOn) b.Call(bOn ? "OnEnable" : "OnDisable");
-			}
+			foreach(Behaviour b in L_Components.OfType<Behaviour>().ToList()) Turn(b, bOn);
 			foreach(Transform t in transform.L_Children.ToList()) {
 				if(t.gameObject.bActive && t.parent == transform) t.gameObject.Activate(bOn);
 			}
+		}
+
+		void Turn(Behaviour b, bool bOn) {
+			if(bOn && !b.bAwoken) { b.bAwoken = true; b.Call("Awake"); }
+			if(b.enabled && activeInHierarchy == bOn) b.Call(bOn ? "OnEnable" : "OnDisable");
 		}
 
 		public T GetComponent<T>() { return L_Components.OfType<T>().FirstOrDefault(); }
@@ -67,11 +69,7 @@ namespace UnityEngine {
 			if(type == typeof(RectTransform) && transform != null) return transform;
 			Component c = (Component)Activator.CreateInstance(type, true);
 			Attach(c);
-			if(activeInHierarchy && c is Behaviour b) {
-				b.bAwoken = true;
-				b.Call("Awake");
-				if(b.enabled) b.Call("OnEnable");
-			}
+			if(activeInHierarchy && c is Behaviour b) Turn(b, true);
 			return c;
 		}
 		void Attach(Component c) {
