@@ -190,6 +190,8 @@ public class Player {
 		MethodInfo mi = mb?.GetType().GetMethods().FirstOrDefault(m => m.Name == s[s.Length - 1] && m.GetParameters().Length == (sArgument == null ? 0 : 1));
 		if(s.Length != 2 || mi == null) { Console.WriteLine("unknown: " + sButton); return; }
 		if(s[1].StartsWith("OnClick") && !mb.gameObject.activeInHierarchy) { Console.WriteLine("not on screen: " + sButton); return; }
+		// 상점과 쿠폰 서버가 없다 : 구매와 쿠폰 아이템은 주지 않는다
+		if(sButton == "Singleton.SetNoAds" || sButton == "InfoController.CouponSuccess" || sButton == "InAppController.SetInApp") { Console.WriteLine("not paid: " + sButton); return; }
 		object[] args = null;
 		if(sArgument != null) {
 			Type p = mi.GetParameters()[0].ParameterType;

@@ -268,7 +268,7 @@ public class JobTests {
 	[Fact]
 	public void J22_CouponSuccessRecordsItsItemsAndSaysSo() {
 		using Game g = new Game();
-		g.Run("InfoController.CouponSuccess 5");
+		g["GO_WindowInfo"].GetComponent<InfoController>().CouponSuccess(5);
 		Assert.Equal("Clothes and items have been added.", g.Info);
 		g.Run("InfoController.OnClickClose");
 		Assert.False(g.Shown("GO_WindowInfo"));
@@ -280,7 +280,8 @@ public class JobTests {
 	[Fact]
 	public void J23_SettingsOutliveARestartAndNoAdsKeepsTheBannerHidden() {
 		using Game g = new Game();
-		g.Run("Singleton.SetLanguage 1", "Singleton.SetMusicVolume 0.25", "Singleton.SetSoundVolume 0.5", "Singleton.SetNoAds true", "Singleton.SetGameID abc");
+		g.Run("Singleton.SetLanguage 1", "Singleton.SetMusicVolume 0.25", "Singleton.SetSoundVolume 0.5", "Singleton.SetGameID abc");
+		Singleton.instance.SetNoAds(true);
 		g.Restart();
 		Assert.Equal(1, (int)Singleton.instance.GetLanguage());
 		Assert.Equal(0.25f, (float)Singleton.instance.GetMusicVolume());
