@@ -197,7 +197,9 @@ public class Player {
 			Type p = mi.GetParameters()[0].ParameterType;
 			MethodInfo op = p.GetMethods().FirstOrDefault(m => m.Name == "op_Implicit" && m.ReturnType == p);
 			Type t = op == null ? p : op.GetParameters()[0].ParameterType;
-			object o = Convert.ChangeType(sArgument, t, CultureInfo.InvariantCulture);
+			object o;
+			try { o = t.IsEnum ? Enum.Parse(t, sArgument) : Convert.ChangeType(sArgument, t, CultureInfo.InvariantCulture); }
+			catch(Exception e) when(e is FormatException || e is InvalidCastException || e is ArgumentException || e is OverflowException) { Console.WriteLine("bad argument: " + sButton + " " + sArgument); return; }
 			args = new[] { op == null ? o : op.Invoke(null, new[] { o }) };
 		}
 		try {

@@ -20,6 +20,15 @@ public class JobTests {
 		Assert.True(g.Shown("GO_WindowTutorial"));
 		g.Restart();
 		Assert.False(g.Shown("GO_WindowTutorial"));
+		// 한 줄의 인자 : enum 은 이름으로, 잘못된 인자는 실행을 멈추지 않는다
+		Probe probe = g["Canvas"].AddComponent<Probe>();
+		g.Run("Probe.SetLanguage Korean", "GameController.OnClickCategory x");
+		Assert.Equal(SystemLanguage.Korean, probe.language);
+	}
+
+	class Probe : MonoBehaviour {
+		public SystemLanguage language;
+		public void SetLanguage(SystemLanguage language) { this.language = language; }
 	}
 
 	[Fact]

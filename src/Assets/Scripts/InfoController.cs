@@ -662,12 +662,12 @@ public class InfoController : MonoBehaviour {
 
     public void CompletePicture () {
 
-        // 팝업이 동작중임을 알림
-        S_Singleton.SetShowInfoPopup(true);
-
         #if UNITY_EDITOR
         return;
         #else
+        // 팝업이 동작중임을 알림
+        S_Singleton.SetShowInfoPopup(true);
+
         SC_Sounds.PlayClick();
 
         GO_Window.SetActive(true);
@@ -698,12 +698,12 @@ public class InfoController : MonoBehaviour {
 
     public void CompleteMovie () {
 
-        // 팝업이 동작중임을 알림
-        S_Singleton.SetShowInfoPopup(true);
-
         #if UNITY_EDITOR
         return;
         #else
+        // 팝업이 동작중임을 알림
+        S_Singleton.SetShowInfoPopup(true);
+
         SC_Sounds.PlayClick();
 
         GO_Window.SetActive(true);

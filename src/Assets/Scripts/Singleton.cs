@@ -107,7 +107,7 @@ public class Singleton : MonoBehaviour
 		iMarket = 0;
 
 		float fDisplayRate = (float)Screen.width / (float)Screen.height;
-		string sDisplayRate = (Mathf.Ceil(fDisplayRate * 100f) / 100f).ToString();
+		string sDisplayRate = (Mathf.Ceil(fDisplayRate * 100f) / 100f).ToString(System.Globalization.CultureInfo.InvariantCulture);
 		if (sDisplayRate.Equals("0.63"))
 		{
 			iDisplayRate = 1;

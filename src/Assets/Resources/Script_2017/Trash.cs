@@ -32,8 +32,11 @@ public class Trash : MonoBehaviour
 
     void OnTriggerExit2D(Collider2D other)
     {
-        ColorUtility.TryParseHtmlString("#781919C8", out C_Area);
-        GetComponent<Image>().color = C_Area;
-        GC_Controller.DeleteIcon(false);
+        if (sObjectName == other.name)
+        {
+            ColorUtility.TryParseHtmlString("#781919C8", out C_Area);
+            GetComponent<Image>().color = C_Area;
+            GC_Controller.DeleteIcon(false);
+        }
     }
 }
