@@ -1532,7 +1532,7 @@ public class GameController : MonoBehaviour {
 				}
 				// 이 3 가지 카테고리는 삭제하고 리스트에서 빼준 뒤 레이어 순서는 0부터 다시 매김.
 				Destroy(GO_Icon);
-				LoadChangeItemsName(iCategory - 'Q' + (int)PastelsIndex.EtcQ);
+				LoadChangeItemsName(iCategory - (int)'A');
 			}
 			bDelete = false;
 		}
