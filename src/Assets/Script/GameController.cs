@@ -154,20 +154,20 @@ public class GameController : MonoBehaviour {
 
 		Img_Category[0].sprite = Spr_ImagesUI[1];		// 피부 카테고리 선택됨으로 표시
 
-		if((int)S_Singleton.GetMarket() > 2) {
+		if(S_Singleton.GetMarket() > 2) {
 			GO_ButtonInapp.SetActive(false);
 			GO_ButtonOtherGames.SetActive(false);
 		}
 
 		// 유료버전이나 광고가 제거(1회성) 되었으면 배너 광고를 보여주지 않는다.
-		if((bool)S_Singleton.GetNoAds() == false && (int)S_Singleton.GetMarket() < 3) {
+		if(S_Singleton.GetNoAds() == false && S_Singleton.GetMarket() < 3) {
 			S_Singleton.ShowBannerAD();
 		} else {
 			NoAds();
 		}
 
 		// 튜토리얼
-		if((bool)S_Singleton.GetTutorial() == true) {
+		if(S_Singleton.GetTutorial() == true) {
 			S_Singleton.SetTutorial(false);
 			S_Singleton.SetShowTutorialPopup(true);
 			GO_WindowTutorial.SetActive(true);
@@ -405,7 +405,7 @@ public class GameController : MonoBehaviour {
 		SC_Sounds.PlayClick();
 		if(bMenu == false) {
 			// 메뉴 보일 때 언어 별로 텍스트 씌워줌 (2 : 한국어, 1 : 일본어)
-			if((int)S_Singleton.GetLanguage() == 2) {
+			if(S_Singleton.GetLanguage() == 2) {
 				Txt_FullScreen.text = "전체화면";
 				Txt_Share.text = "공유하기";
 				Txt_Init.text = "초기화";
@@ -414,7 +414,7 @@ public class GameController : MonoBehaviour {
 				Txt_Tutorial.text = "튜토리얼";
 				Txt_OtherGames.text = "다른 게임들";
 				Txt_Exit.text = "게임 나가기";
-			} else if((int)S_Singleton.GetLanguage() == 1) {
+			} else if(S_Singleton.GetLanguage() == 1) {
 				Txt_FullScreen.text = "フルスクリーン";
 				Txt_Share.text = "共有する";
 				Txt_Init.text = "初期化";
@@ -454,7 +454,7 @@ public class GameController : MonoBehaviour {
 		GO_ButtonDelete.SetActive(false);
 		GO_ButtonMenu.SetActive(false);
 		GO_ButtonToggle.SetActive(false);
-		if((bool)S_Singleton.GetNoAds() == false && (int)S_Singleton.GetMarket() < 3) {
+		if(S_Singleton.GetNoAds() == false && S_Singleton.GetMarket() < 3) {
 			S_Singleton.HideBannerAD();
 		}
 		GO_ButtonInapp.SetActive(false);
@@ -483,7 +483,7 @@ public class GameController : MonoBehaviour {
 			SC_Sounds.PlayClick();
 			GO_ButtonPicture.SetActive(false);
 			GO_ButtonMovie.SetActive(false);
-			if((bool)S_Singleton.GetNoAds() == false && (int)S_Singleton.GetMarket() < 3) {
+			if(S_Singleton.GetNoAds() == false && S_Singleton.GetMarket() < 3) {
 				S_Singleton.ShowBannerAD();
 			}
 			if(iMenuClothes == 1) {
@@ -494,7 +494,7 @@ public class GameController : MonoBehaviour {
 				GO_ButtonDelete.SetActive(true);
 				GO_ButtonMenu.SetActive(true);
 				GO_ButtonToggle.SetActive(true);
-				if((int)S_Singleton.GetMarket() < 3) {
+				if(S_Singleton.GetMarket() < 3) {
 					GO_ButtonInapp.SetActive(true);
 				}
 				GO_MenuCategory.SetActive(true);
@@ -518,7 +518,7 @@ public class GameController : MonoBehaviour {
 		GO_ButtonDelete.SetActive(true);
 		GO_ButtonMenu.SetActive(true);
 		GO_ButtonToggle.SetActive(true);
-		if((int)S_Singleton.GetMarket() < 3) {
+		if(S_Singleton.GetMarket() < 3) {
 			GO_ButtonInapp.SetActive(true);
 		}
 		GO_MenuCategory.SetActive(true);
@@ -528,7 +528,7 @@ public class GameController : MonoBehaviour {
 	// --- Picture Click Event ---
 	public void OnClickPicture() {
 		if(Application.isEditor == false) {
-			if((int)S_Singleton.GetMarket() == 2) {
+			if(S_Singleton.GetMarket() == 2) {
 				ProcessPicture();
 				return;
 			}
@@ -618,7 +618,7 @@ public class GameController : MonoBehaviour {
 	// --- Gif Click Event ---
 	public void OnClickMovie() {
 		if(Application.isEditor == false) {
-			if((int)S_Singleton.GetMarket() == 2) {
+			if(S_Singleton.GetMarket() == 2) {
 				ProcessMovie();
 				return;
 			}
@@ -637,9 +637,9 @@ public class GameController : MonoBehaviour {
 		GO_ButtonMovie.SetActive(false);
 		GO_RecordingBackground.SetActive(true);
 		GO_Recording.SetActive(true);
-		if((int)S_Singleton.GetLanguage() == 2) {
+		if(S_Singleton.GetLanguage() == 2) {
 			Txt_Recording.text = "동영상 Gif 파일 만드는 중...\n\n1 분 정도 기다려 주세요.";
-		} else if((int)S_Singleton.GetLanguage() == 1) {
+		} else if(S_Singleton.GetLanguage() == 1) {
 			Txt_Recording.text = "Gifファイル作成中...\n\n１分程お待ちください。";
 		} else {
 			Txt_Recording.text = "Making a movie Gif file...\n\nPlease wait a minute.";
@@ -701,7 +701,7 @@ public class GameController : MonoBehaviour {
 
 	// --- Share Click Event ---
 	public void OnClickShare() {
-		if((int)S_Singleton.GetMarket() == 2) {
+		if(S_Singleton.GetMarket() == 2) {
 			ProcessShare();
 			return;
 		}
@@ -719,12 +719,12 @@ public class GameController : MonoBehaviour {
 		string sShare = string.Empty;
 		string sEnter = "\n";
 		string sID = string.Empty;
-		int iMarket = (int)S_Singleton.GetMarket();
-		if((int)S_Singleton.GetLanguage() == 2) {
+		int iMarket = S_Singleton.GetMarket();
+		if(S_Singleton.GetLanguage() == 2) {
 			sShare = "#파스텔걸";
 			// 한국
 			sID = "https://goo.gl/exampleKR";
-		} else if((int)S_Singleton.GetLanguage() == 1) {
+		} else if(S_Singleton.GetLanguage() == 1) {
 			sShare = "#パステルガール";
 			// 일본
 			sID = "https://goo.gl/exampleJP";
@@ -863,7 +863,7 @@ public class GameController : MonoBehaviour {
 		GO_ButtonDelete.SetActive(true);
 		GO_ButtonMenu.SetActive(true);
 		GO_ButtonToggle.SetActive(true);
-		if((int)S_Singleton.GetMarket() < 3) {
+		if(S_Singleton.GetMarket() < 3) {
 			GO_ButtonInapp.SetActive(true);
 		}
 		GO_MenuCategory.SetActive(true);
@@ -899,7 +899,7 @@ public class GameController : MonoBehaviour {
 		GO_SubMenu.SetActive(false);
 		bMenu = false;
 		S_Singleton.SetShowSettingPopup(true);
-		if((int)S_Singleton.GetMarket() == 0) {
+		if(S_Singleton.GetMarket() == 0) {
 			GO_WindowSetting.SetActive(true);
 		} else {
 			GO_WindowSetting2.SetActive(true);
@@ -919,13 +919,13 @@ public class GameController : MonoBehaviour {
 	// --- More Games Button Click Event ---
 	public void OnClickOtherGames() {
 		SC_Sounds.PlayClick();
-		if((int)S_Singleton.GetMarket() == 0) {
+		if(S_Singleton.GetMarket() == 0) {
 			Application.OpenURL("https://play.google.com/store/apps/dev?id=0000000000000000000");
 		}
-		else if((int)S_Singleton.GetMarket() == 1) {
+		else if(S_Singleton.GetMarket() == 1) {
 			Application.OpenURL("onestore://common/search/examplestudio");
 		}
-		else if((int)S_Singleton.GetMarket() == 2) {
+		else if(S_Singleton.GetMarket() == 2) {
 			Application.OpenURL("itms-apps://itunes.apple.com/developer/example-developer/id0000000000");
 		}
 	}

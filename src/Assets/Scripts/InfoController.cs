@@ -163,7 +163,7 @@ public class InfoController : MonoBehaviour {
 
         GO_ButtonOkay.SetActive(true);
 
-        int iLanguage = (int)S_Singleton.GetLanguage();
+        int iLanguage = S_Singleton.GetLanguage();
 
         // Init Text
         if      (iLanguage == (int)LANGUAGE.KO)
@@ -191,7 +191,7 @@ public class InfoController : MonoBehaviour {
 
         iWarning = iParam;
 
-        int iLanguage = (int)S_Singleton.GetLanguage();
+        int iLanguage = S_Singleton.GetLanguage();
 
         switch (iParam) {
 
@@ -231,7 +231,7 @@ public class InfoController : MonoBehaviour {
 
         GO_ButtonOkay.SetActive(true);
 
-        int iLanguage = (int)S_Singleton.GetLanguage();
+        int iLanguage = S_Singleton.GetLanguage();
 
         // Init Text
         if      (iLanguage == (int)LANGUAGE.KO)
@@ -255,7 +255,7 @@ public class InfoController : MonoBehaviour {
         GO_ButtonDeleteAllItems.SetActive(true);
         GO_ButtonCancel        .SetActive(true);
 
-        int iLanguage = (int)S_Singleton.GetLanguage();
+        int iLanguage = S_Singleton.GetLanguage();
 
         switch (iParam) {
 
@@ -304,7 +304,7 @@ public class InfoController : MonoBehaviour {
         GO_ButtonDeleteSave.SetActive(true);
         GO_ButtonCancel    .SetActive(true);
 
-        int iLanguage = (int)S_Singleton.GetLanguage();
+        int iLanguage = S_Singleton.GetLanguage();
 
         // Init Text
         if      (iLanguage == (int)LANGUAGE.KO)
@@ -328,7 +328,7 @@ public class InfoController : MonoBehaviour {
         GO_ButtonOverwrite.SetActive(true);
         GO_ButtonCancel   .SetActive(true);
 
-        int iLanguage = (int)S_Singleton.GetLanguage();
+        int iLanguage = S_Singleton.GetLanguage();
 
         // Init Text
         if      (iLanguage == (int)LANGUAGE.KO)
@@ -375,7 +375,7 @@ public class InfoController : MonoBehaviour {
 
         GO_ButtonOkay.SetActive(true);
 
-        int iLanguage = (int)S_Singleton.GetLanguage();
+        int iLanguage = S_Singleton.GetLanguage();
 
         // Init Text
         if      (iLanguage == (int)LANGUAGE.KO)
@@ -397,7 +397,7 @@ public class InfoController : MonoBehaviour {
 
         GO_ButtonOkay.SetActive(true);
 
-        int iLanguage = (int)S_Singleton.GetLanguage();
+        int iLanguage = S_Singleton.GetLanguage();
 
         // Init Text
         if      (iLanguage == (int)LANGUAGE.KO)
@@ -419,7 +419,7 @@ public class InfoController : MonoBehaviour {
 
         GO_ButtonOkay.SetActive(true);
 
-        int iLanguage = (int)S_Singleton.GetLanguage();
+        int iLanguage = S_Singleton.GetLanguage();
 
         // Init Text
         if      (iLanguage == (int)LANGUAGE.KO)
@@ -441,7 +441,7 @@ public class InfoController : MonoBehaviour {
 
         GO_ButtonOkay.SetActive(true);
 
-        int iLanguage = (int)S_Singleton.GetLanguage();
+        int iLanguage = S_Singleton.GetLanguage();
 
         switch (iParam) {
 
@@ -509,7 +509,7 @@ public class InfoController : MonoBehaviour {
                 break;
         }      
 
-        int iLanguage = (int)S_Singleton.GetLanguage();
+        int iLanguage = S_Singleton.GetLanguage();
 
         // Init Text
         if      (iLanguage == (int)LANGUAGE.KO)
@@ -531,7 +531,7 @@ public class InfoController : MonoBehaviour {
 
         GO_ButtonOkay.SetActive(true);
 
-        int iLanguage = (int)S_Singleton.GetLanguage();
+        int iLanguage = S_Singleton.GetLanguage();
 
         // Init Text
         if      (iLanguage == (int)LANGUAGE.KO)
@@ -553,7 +553,7 @@ public class InfoController : MonoBehaviour {
 
         GO_ButtonOkay.SetActive(true);
 
-        int iLanguage = (int)S_Singleton.GetLanguage();
+        int iLanguage = S_Singleton.GetLanguage();
 
         switch (iParam) {
             
@@ -674,7 +674,7 @@ public class InfoController : MonoBehaviour {
 
         GO_ButtonOkay.SetActive(true);
 
-        int iLanguage = (int)S_Singleton.GetLanguage();
+        int iLanguage = S_Singleton.GetLanguage();
 
         string sInfo = string.Empty;
 
@@ -710,7 +710,7 @@ public class InfoController : MonoBehaviour {
 
         GO_ButtonOkay.SetActive(true);
 
-        int iLanguage = (int)S_Singleton.GetLanguage();
+        int iLanguage = S_Singleton.GetLanguage();
 
         string sInfo = string.Empty;
 
@@ -742,7 +742,7 @@ public class InfoController : MonoBehaviour {
 
         GO_ButtonOkay.SetActive(true);
 
-        int iLanguage = (int)S_Singleton.GetLanguage();
+        int iLanguage = S_Singleton.GetLanguage();
 
         // Init Text
         if      (iLanguage == (int)LANGUAGE.KO)
