@@ -307,7 +307,7 @@ public class GameController : MonoBehaviour {
 	public void OnClickDelete() {
 		GO_SubMenu.SetActive(false);
 		bMenu = false;
-		if(iCurrentCategory != 0 && iCurrentCategory != 2 && iCurrentCategory != 19) {
+		if(iCurrentCategory != (int)PastelsIndex.SkinA && iCurrentCategory != (int)PastelsIndex.HairFrontC && iCurrentCategory != 19) {
 			SC_Sounds.PlayDelete();
 		} else {
 			GO_WindowInfo.GetComponent<InfoController>().FailDelete();
@@ -405,7 +405,7 @@ public class GameController : MonoBehaviour {
 		SC_Sounds.PlayClick();
 		if(bMenu == false) {
 			// 메뉴 보일 때 언어 별로 텍스트 씌워줌 (2 : 한국어, 1 : 일본어)
-			if(S_Singleton.GetLanguage() == 2) {
+			if(S_Singleton.GetLanguage() == (int)LANGUAGE.KO) {
 				Txt_FullScreen.text = "전체화면";
 				Txt_Share.text = "공유하기";
 				Txt_Init.text = "초기화";
@@ -414,7 +414,7 @@ public class GameController : MonoBehaviour {
 				Txt_Tutorial.text = "튜토리얼";
 				Txt_OtherGames.text = "다른 게임들";
 				Txt_Exit.text = "게임 나가기";
-			} else if(S_Singleton.GetLanguage() == 1) {
+			} else if(S_Singleton.GetLanguage() == (int)LANGUAGE.JP) {
 				Txt_FullScreen.text = "フルスクリーン";
 				Txt_Share.text = "共有する";
 				Txt_Init.text = "初期化";
@@ -637,9 +637,9 @@ public class GameController : MonoBehaviour {
 		GO_ButtonMovie.SetActive(false);
 		GO_RecordingBackground.SetActive(true);
 		GO_Recording.SetActive(true);
-		if(S_Singleton.GetLanguage() == 2) {
+		if(S_Singleton.GetLanguage() == (int)LANGUAGE.KO) {
 			Txt_Recording.text = "동영상 Gif 파일 만드는 중...\n\n1 분 정도 기다려 주세요.";
-		} else if(S_Singleton.GetLanguage() == 1) {
+		} else if(S_Singleton.GetLanguage() == (int)LANGUAGE.JP) {
 			Txt_Recording.text = "Gifファイル作成中...\n\n１分程お待ちください。";
 		} else {
 			Txt_Recording.text = "Making a movie Gif file...\n\nPlease wait a minute.";
@@ -720,11 +720,11 @@ public class GameController : MonoBehaviour {
 		string sEnter = "\n";
 		string sID = string.Empty;
 		int iMarket = S_Singleton.GetMarket();
-		if(S_Singleton.GetLanguage() == 2) {
+		if(S_Singleton.GetLanguage() == (int)LANGUAGE.KO) {
 			sShare = "#파스텔걸";
 			// 한국
 			sID = "https://goo.gl/exampleKR";
-		} else if(S_Singleton.GetLanguage() == 1) {
+		} else if(S_Singleton.GetLanguage() == (int)LANGUAGE.JP) {
 			sShare = "#パステルガール";
 			// 일본
 			sID = "https://goo.gl/exampleJP";
@@ -794,13 +794,13 @@ public class GameController : MonoBehaviour {
 		// 기본 옷을 실행하기 전에, 마지막 카테고리가 닫히도록(왼쪽 하단 색 처리) 처리
 		GO_Clothes[iCurrentCategory].SetActive(false);
 		Img_Category[iCurrentCategory].sprite = Spr_ImagesUI[iCurrentCategory * 2];
-		iCurrentCategory = 2;		// 앞머리 C
+		iCurrentCategory = (int)PastelsIndex.HairFrontC;		// 앞머리 C
 
 		// 기본 옷 (앞머리 0번째)
 		GO_HairFront.GetComponent<Image>().sprite = Resources.Load<Sprite>("Images/C/" + PD_Data[iCurrentCategory].Llist[0].sCode);
 		AppliedClothes(GO_HairFront, 0);
 		Img_Category[0].sprite = Spr_ImagesUI[1];	// 피부 카테고리 선택됨으로 표시
-		iCurrentCategory = 0;						// 피부 A
+		iCurrentCategory = (int)PastelsIndex.SkinA;						// 피부 A
 
 		// 기본 옷 (피부 0번째)
 		GO_Face.GetComponent<Image>().sprite = Resources.Load<Sprite>("Images/A/" + PD_Data[iCurrentCategory].Llist[0].sCode);
@@ -922,7 +922,7 @@ public class GameController : MonoBehaviour {
 		if(S_Singleton.GetMarket() == 0) {
 			Application.OpenURL("https://play.google.com/store/apps/dev?id=0000000000000000000");
 		}
-		else if(S_Singleton.GetMarket() == 1) {
+		else if(S_Singleton.GetMarket() == Singleton.GAME_MARKET.GAME_MARKET_ONESTORE) {
 			Application.OpenURL("onestore://common/search/examplestudio");
 		}
 		else if(S_Singleton.GetMarket() == 2) {

@@ -88,9 +88,9 @@ public class InfoController : MonoBehaviour {
         GO_ButtonDeleteSave.SetActive      (false);
         GO_ButtonOverwrite.SetActive       (false);
 
-        if      (iWarning == 0)
+        if      (iWarning == (int)InfoType.Init)
             GC_Controller.Init();
-        else if (iWarning == 1)
+        else if (iWarning == (int)InfoType.Exit)
             GC_Controller.Exit();
 
         iWarning = -1;
@@ -195,7 +195,7 @@ public class InfoController : MonoBehaviour {
 
         switch (iParam) {
 
-            case 0:
+            case (int)InfoType.Init:
                 // Init Text
                 if      (iLanguage == (int)LANGUAGE.KO)
                     Txt_Info.text = "저장되지 않은 데이터는 모두 삭제됩니다.\n초기화 하겠습니까?";
@@ -205,7 +205,7 @@ public class InfoController : MonoBehaviour {
                     Txt_Info.text = "Any unsaved data will be deleted.\nDo you want to initialize?";
             break;
 
-            case 1:
+            case (int)InfoType.Exit:
                 // Info Text
                 if      (iLanguage == (int)LANGUAGE.KO)
                     Txt_Info.text = "저장되지 않은 데이터는 모두 삭제됩니다.\n게임을 종료하겠습니까?";

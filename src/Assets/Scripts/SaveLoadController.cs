@@ -302,9 +302,9 @@ public class SaveLoadController : MonoBehaviour
 		GO_DataUnselected[iSlotSelected].SetActive(true);
 
 		iCurrentPage++;
-		iSlot1 += 3;
-		iSlot2 += 3;
-		iSlot3 += 3;
+		iSlot1 += iSlotMax;
+		iSlot2 += iSlotMax;
+		iSlot3 += iSlotMax;
 
 		//선택된 슬롯 체크하기 
 		if ((iCurrentData == iSlot1) || (iCurrentData == iSlot2) || (iCurrentData == iSlot3))
@@ -338,9 +338,9 @@ public class SaveLoadController : MonoBehaviour
 		GO_DataUnselected[iSlotSelected].SetActive(true);
 
 		iCurrentPage--;
-		iSlot1 -= 3;
-		iSlot2 -= 3;
-		iSlot3 -= 3;
+		iSlot1 -= iSlotMax;
+		iSlot2 -= iSlotMax;
+		iSlot3 -= iSlotMax;
 
 		//선택된 슬롯 체크하기 
 		if ((iCurrentData == iSlot1) || (iCurrentData == iSlot2) || (iCurrentData == iSlot3))
@@ -385,8 +385,8 @@ public class SaveLoadController : MonoBehaviour
 		GO_DataAccEarring[iSlotSelected].SetActive(false);
 		GO_DataAccBag[iSlotSelected].SetActive(false);
 
-		LoadClothes(iSlotSelected, GO_DataFace[iSlotSelected], 0, "A0000");
-		LoadClothes(iSlotSelected, GO_DataHairFront[iSlotSelected], 2, "C0000");
+		LoadClothes(iSlotSelected, GO_DataFace[iSlotSelected], (int)PastelsIndex.SkinA, "A0000");
+		LoadClothes(iSlotSelected, GO_DataHairFront[iSlotSelected], (int)PastelsIndex.HairFrontC, "C0000");
 
 		if (iSlotSelected == 0)
 		{
@@ -814,22 +814,22 @@ public class SaveLoadController : MonoBehaviour
 			SD_Data = (SaveData)bf.Deserialize(ms);
 			
 			//얼굴
-			LoadData(GO_Face, 0, SD_Data.sFace, SD_Data.iFaceX, SD_Data.iFaceY);
+			LoadData(GO_Face, (int)PastelsIndex.SkinA, SD_Data.sFace, SD_Data.iFaceX, SD_Data.iFaceY);
 			//얼굴장식
 			if (!SD_Data.sFaceAdorment.Equals("none"))
 			{
-				LoadData(GO_FaceAdorment, 1, SD_Data.sFaceAdorment, SD_Data.iFaceAdormentX, SD_Data.iFaceAdormentY);
+				LoadData(GO_FaceAdorment, (int)PastelsIndex.AdornmentB, SD_Data.sFaceAdorment, SD_Data.iFaceAdormentX, SD_Data.iFaceAdormentY);
 			}
 			else
 			{
 				GO_FaceAdorment.SetActive(false);
 			}
 			//앞머리
-			LoadData(GO_HairFront, 2, SD_Data.sHairFront, SD_Data.iHairFrontX, SD_Data.iHairFrontY);
+			LoadData(GO_HairFront, (int)PastelsIndex.HairFrontC, SD_Data.sHairFront, SD_Data.iHairFrontX, SD_Data.iHairFrontY);
 			//뒷머리
 			if (!SD_Data.sHairBack.Equals("none"))
 			{
-				LoadData(GO_HairBack, 3, SD_Data.sHairBack, SD_Data.iHairBackX, SD_Data.iHairBackY);
+				LoadData(GO_HairBack, (int)PastelsIndex.HairBackD, SD_Data.sHairBack, SD_Data.iHairBackX, SD_Data.iHairBackY);
 			}
 			else
 			{
@@ -838,7 +838,7 @@ public class SaveLoadController : MonoBehaviour
 			//원피스
 			if (!SD_Data.sOnepiece.Equals("none"))
 			{
-				LoadData(GO_Onepiece, 4, SD_Data.sOnepiece, SD_Data.iOnepieceX, SD_Data.iOnepieceY);
+				LoadData(GO_Onepiece, (int)PastelsIndex.DressE, SD_Data.sOnepiece, SD_Data.iOnepieceX, SD_Data.iOnepieceY);
 			}
 			else
 			{
@@ -847,7 +847,7 @@ public class SaveLoadController : MonoBehaviour
 			//옷
 			if (!SD_Data.sShirt.Equals("none"))
 			{
-				LoadData(GO_Shirt, 5, SD_Data.sShirt, SD_Data.iShirtX, SD_Data.iShirtY);
+				LoadData(GO_Shirt, (int)PastelsIndex.ShirtF, SD_Data.sShirt, SD_Data.iShirtX, SD_Data.iShirtY);
 			}
 			else
 			{
@@ -858,11 +858,11 @@ public class SaveLoadController : MonoBehaviour
 			{
 				if (SD_Data.sPants.Substring(0, 1) == "G")
 				{
-					LoadData(GO_Pants, 6, SD_Data.sPants, SD_Data.iPantsX, SD_Data.iPantsY);
+					LoadData(GO_Pants, (int)PastelsIndex.PantsG, SD_Data.sPants, SD_Data.iPantsX, SD_Data.iPantsY);
 				}
 				else
 				{
-					LoadData(GO_Pants, 7, SD_Data.sPants, SD_Data.iPantsX, SD_Data.iPantsY);
+					LoadData(GO_Pants, (int)PastelsIndex.SkirtH, SD_Data.sPants, SD_Data.iPantsX, SD_Data.iPantsY);
 				}
 
 			}
@@ -873,7 +873,7 @@ public class SaveLoadController : MonoBehaviour
 			//포즈
 			if (!SD_Data.sPose.Equals("none"))
 			{
-				LoadData(GO_Pose, 8, SD_Data.sPose, SD_Data.iPoseX, SD_Data.iPoseY);
+				LoadData(GO_Pose, (int)PastelsIndex.PoseI, SD_Data.sPose, SD_Data.iPoseX, SD_Data.iPoseY);
 			}
 			else
 			{
@@ -882,7 +882,7 @@ public class SaveLoadController : MonoBehaviour
 			//양말/스타킹
 			if (!SD_Data.sSocks.Equals("none"))
 			{
-				LoadData(GO_Socks, 9, SD_Data.sSocks, SD_Data.iSocksX, SD_Data.iSocksY);
+				LoadData(GO_Socks, (int)PastelsIndex.SocksJ, SD_Data.sSocks, SD_Data.iSocksX, SD_Data.iSocksY);
 			}
 			else
 			{
@@ -891,7 +891,7 @@ public class SaveLoadController : MonoBehaviour
 			//신발
 			if (!SD_Data.sShoes.Equals("none"))
 			{
-				LoadData(GO_Shoes, 10, SD_Data.sShoes, SD_Data.iShoesX, SD_Data.iShoesY);
+				LoadData(GO_Shoes, (int)PastelsIndex.ShoesK, SD_Data.sShoes, SD_Data.iShoesX, SD_Data.iShoesY);
 			}
 			else
 			{
@@ -900,7 +900,7 @@ public class SaveLoadController : MonoBehaviour
 			//안경
 			if (!SD_Data.sAccGlass.Equals("none"))
 			{
-				LoadData(GO_AccGlass, 11, SD_Data.sAccGlass, SD_Data.iAccGlassX, SD_Data.iAccGlassY);
+				LoadData(GO_AccGlass, (int)PastelsIndex.AccGlassL, SD_Data.sAccGlass, SD_Data.iAccGlassX, SD_Data.iAccGlassY);
 			}
 			else
 			{
@@ -910,7 +910,7 @@ public class SaveLoadController : MonoBehaviour
 			//머리띠
 			if (!SD_Data.sAccHairband.Equals("none"))
 			{
-				LoadData(GO_AccHairband, 12, SD_Data.sAccHairband, SD_Data.iAccHairbandX, SD_Data.iAccHairbandY);
+				LoadData(GO_AccHairband, (int)PastelsIndex.AccHairbandM, SD_Data.sAccHairband, SD_Data.iAccHairbandX, SD_Data.iAccHairbandY);
 			}
 			else
 			{
@@ -920,7 +920,7 @@ public class SaveLoadController : MonoBehaviour
 			//목걸이
 			if (!SD_Data.sAccNecklace.Equals("none"))
 			{
-				LoadData(GO_AccNecklace, 13, SD_Data.sAccNecklace, SD_Data.iAccNecklaceX, SD_Data.iAccNecklaceY);
+				LoadData(GO_AccNecklace, (int)PastelsIndex.AccNecklaceN, SD_Data.sAccNecklace, SD_Data.iAccNecklaceX, SD_Data.iAccNecklaceY);
 			}
 			else
 			{
@@ -929,7 +929,7 @@ public class SaveLoadController : MonoBehaviour
 			//귀걸이
 			if (!SD_Data.sAccEarring.Equals("none"))
 			{
-				LoadData(GO_AccEarring, 14, SD_Data.sAccEarring, SD_Data.iAccEarringX, SD_Data.iAccEarringY);
+				LoadData(GO_AccEarring, (int)PastelsIndex.AccEarringO, SD_Data.sAccEarring, SD_Data.iAccEarringX, SD_Data.iAccEarringY);
 			}
 			else
 			{
@@ -938,7 +938,7 @@ public class SaveLoadController : MonoBehaviour
 			//가방
 			if (!SD_Data.sAccBag.Equals("none"))
 			{
-				LoadData(GO_AccBag, 15, SD_Data.sAccBag, SD_Data.iAccBagX, SD_Data.iAccBagY);
+				LoadData(GO_AccBag, (int)PastelsIndex.AccBagP, SD_Data.sAccBag, SD_Data.iAccBagX, SD_Data.iAccBagY);
 			}
 			else
 			{
@@ -951,32 +951,32 @@ public class SaveLoadController : MonoBehaviour
 			//무늬스티커
 			for (int i = 0; i < SD_Data.iCountEtc; i++)
 			{
-				LoadDataMultiItems(16, SD_Data.sEtc[i], SD_Data.iEtcX[i], SD_Data.iEtcY[i]);
+				LoadDataMultiItems((int)PastelsIndex.EtcQ, SD_Data.sEtc[i], SD_Data.iEtcX[i], SD_Data.iEtcY[i]);
 			}
 
 			//말풍선
 			for (int i = 0; i < SD_Data.iCountSpeechBubble; i++)
 			{
-				LoadDataMultiItems(17, SD_Data.sSpeechBubble[i], SD_Data.iSpeechBubbleX[i], SD_Data.iSpeechBubbleY[i]);
+				LoadDataMultiItems((int)PastelsIndex.SpeechBubbleR, SD_Data.sSpeechBubble[i], SD_Data.iSpeechBubbleX[i], SD_Data.iSpeechBubbleY[i]);
 			}
 
 			//폰트 
 			for (int i = 0; i < SD_Data.iCountFont; i++)
 			{
-				LoadDataMultiItems(18, SD_Data.sFont[i], SD_Data.iFontX[i], SD_Data.iFontY[i]);
+				LoadDataMultiItems((int)PastelsIndex.FontS, SD_Data.sFont[i], SD_Data.iFontX[i], SD_Data.iFontY[i]);
 			}
 
 			if (SD_Data.iCountEtc > 0)
 			{
-				GC_Controller.LoadChangeItemsName(16);
+				GC_Controller.LoadChangeItemsName((int)PastelsIndex.EtcQ);
 			}
 			if (SD_Data.iCountSpeechBubble > 0)
 			{
-				GC_Controller.LoadChangeItemsName(17);
+				GC_Controller.LoadChangeItemsName((int)PastelsIndex.SpeechBubbleR);
 			}
 			if (SD_Data.iCountFont > 0)
 			{
-				GC_Controller.LoadChangeItemsName(18);
+				GC_Controller.LoadChangeItemsName((int)PastelsIndex.FontS);
 			}
 
 			//배경 
@@ -991,7 +991,7 @@ public class SaveLoadController : MonoBehaviour
 	{
 		int iChoice = 0;
 
-		if (iCategory == 1 || iCategory == 5 || iCategory == 13)
+		if (iCategory == (int)PastelsIndex.AdornmentB || iCategory == (int)PastelsIndex.ShirtF || iCategory == (int)PastelsIndex.AccNecklaceN)
 		{
 			if (sCode.Length == 7)
 			{
@@ -1043,9 +1043,9 @@ public class SaveLoadController : MonoBehaviour
 		if (sSaveData[iParam2] == "empty")
 		{
 			//얼굴
-			LoadClothes(iParam1, GO_DataFace[iParam1], 0, "A0000");
+			LoadClothes(iParam1, GO_DataFace[iParam1], (int)PastelsIndex.SkinA, "A0000");
 			//앞머리
-			LoadClothes(iParam1, GO_DataHairFront[iParam1], 2, "C0000");
+			LoadClothes(iParam1, GO_DataHairFront[iParam1], (int)PastelsIndex.HairFrontC, "C0000");
 			GO_DataHairBack[iParam1].SetActive(false);
 			GO_DataFaceAdorment[iParam1].SetActive(false);
 			GO_DataShirt[iParam1].SetActive(false);
@@ -1067,22 +1067,22 @@ public class SaveLoadController : MonoBehaviour
 			SD_Data = (SaveData)bf.Deserialize(ms);
 
 			//얼굴
-			LoadClothes(iParam1, GO_DataFace[iParam1], 0, SD_Data.sFace);
+			LoadClothes(iParam1, GO_DataFace[iParam1], (int)PastelsIndex.SkinA, SD_Data.sFace);
 			//얼굴장식
 			if (!SD_Data.sFaceAdorment.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataFaceAdorment[iParam1], 1, SD_Data.sFaceAdorment);
+				LoadClothes(iParam1, GO_DataFaceAdorment[iParam1], (int)PastelsIndex.AdornmentB, SD_Data.sFaceAdorment);
 			}
 			else
 			{
 				GO_DataFaceAdorment[iParam1].SetActive(false);
 			}
 			//앞머리
-			LoadClothes(iParam1, GO_DataHairFront[iParam1], 2, SD_Data.sHairFront);
+			LoadClothes(iParam1, GO_DataHairFront[iParam1], (int)PastelsIndex.HairFrontC, SD_Data.sHairFront);
 			//뒷머리
 			if (!SD_Data.sHairBack.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataHairBack[iParam1], 3, SD_Data.sHairBack);
+				LoadClothes(iParam1, GO_DataHairBack[iParam1], (int)PastelsIndex.HairBackD, SD_Data.sHairBack);
 			}
 			else
 			{
@@ -1091,7 +1091,7 @@ public class SaveLoadController : MonoBehaviour
 			//원피스
 			if (!SD_Data.sOnepiece.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataOnepiece[iParam1], 4, SD_Data.sOnepiece);
+				LoadClothes(iParam1, GO_DataOnepiece[iParam1], (int)PastelsIndex.DressE, SD_Data.sOnepiece);
 			}
 			else
 			{
@@ -1100,7 +1100,7 @@ public class SaveLoadController : MonoBehaviour
 			//옷
 			if (!SD_Data.sShirt.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataShirt[iParam1], 5, SD_Data.sShirt);
+				LoadClothes(iParam1, GO_DataShirt[iParam1], (int)PastelsIndex.ShirtF, SD_Data.sShirt);
 			}
 			else
 			{
@@ -1111,11 +1111,11 @@ public class SaveLoadController : MonoBehaviour
 			{
 				if (SD_Data.sPants.Substring(0, 1) == "G")
 				{
-					LoadClothes(iParam1, GO_DataPants[iParam1], 6, SD_Data.sPants);
+					LoadClothes(iParam1, GO_DataPants[iParam1], (int)PastelsIndex.PantsG, SD_Data.sPants);
 				}
 				else
 				{
-					LoadClothes(iParam1, GO_DataPants[iParam1], 7, SD_Data.sPants);
+					LoadClothes(iParam1, GO_DataPants[iParam1], (int)PastelsIndex.SkirtH, SD_Data.sPants);
 				}
 
 			}
@@ -1126,7 +1126,7 @@ public class SaveLoadController : MonoBehaviour
 			//포즈
 			if (!SD_Data.sPose.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataPose[iParam1], 8, SD_Data.sPose);
+				LoadClothes(iParam1, GO_DataPose[iParam1], (int)PastelsIndex.PoseI, SD_Data.sPose);
 			}
 			else
 			{
@@ -1135,7 +1135,7 @@ public class SaveLoadController : MonoBehaviour
 			//양말/스타킹
 			if (!SD_Data.sSocks.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataSocks[iParam1], 9, SD_Data.sSocks);
+				LoadClothes(iParam1, GO_DataSocks[iParam1], (int)PastelsIndex.SocksJ, SD_Data.sSocks);
 			}
 			else
 			{
@@ -1144,7 +1144,7 @@ public class SaveLoadController : MonoBehaviour
 			//신발
 			if (!SD_Data.sShoes.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataShoes[iParam1], 10, SD_Data.sShoes);
+				LoadClothes(iParam1, GO_DataShoes[iParam1], (int)PastelsIndex.ShoesK, SD_Data.sShoes);
 			}
 			else
 			{
@@ -1153,7 +1153,7 @@ public class SaveLoadController : MonoBehaviour
 			//안경
 			if (!SD_Data.sAccGlass.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataAccGlass[iParam1], 11, SD_Data.sAccGlass);
+				LoadClothes(iParam1, GO_DataAccGlass[iParam1], (int)PastelsIndex.AccGlassL, SD_Data.sAccGlass);
 			}
 			else
 			{
@@ -1162,7 +1162,7 @@ public class SaveLoadController : MonoBehaviour
 			//머리띠
 			if (!SD_Data.sAccHairband.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataAccHairband[iParam1], 12, SD_Data.sAccHairband);
+				LoadClothes(iParam1, GO_DataAccHairband[iParam1], (int)PastelsIndex.AccHairbandM, SD_Data.sAccHairband);
 			}
 			else
 			{
@@ -1171,7 +1171,7 @@ public class SaveLoadController : MonoBehaviour
 			//목걸이
 			if (!SD_Data.sAccNecklace.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataAccNecklace[iParam1], 13, SD_Data.sAccNecklace);
+				LoadClothes(iParam1, GO_DataAccNecklace[iParam1], (int)PastelsIndex.AccNecklaceN, SD_Data.sAccNecklace);
 			}
 			else
 			{
@@ -1180,7 +1180,7 @@ public class SaveLoadController : MonoBehaviour
 			//귀걸이
 			if (!SD_Data.sAccEarring.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataAccEarring[iParam1], 14, SD_Data.sAccEarring);
+				LoadClothes(iParam1, GO_DataAccEarring[iParam1], (int)PastelsIndex.AccEarringO, SD_Data.sAccEarring);
 			}
 			else
 			{
@@ -1189,7 +1189,7 @@ public class SaveLoadController : MonoBehaviour
 			//가방
 			if (!SD_Data.sAccBag.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataAccBag[iParam1], 15, SD_Data.sAccBag);
+				LoadClothes(iParam1, GO_DataAccBag[iParam1], (int)PastelsIndex.AccBagP, SD_Data.sAccBag);
 			}
 			else
 			{
@@ -1205,7 +1205,7 @@ public class SaveLoadController : MonoBehaviour
 		string sLoadResourcesPath = string.Empty;
 		char cGList = 'A';
 
-		if (iCategory == 1 || iCategory == 5 || iCategory == 13)
+		if (iCategory == (int)PastelsIndex.AdornmentB || iCategory == (int)PastelsIndex.ShirtF || iCategory == (int)PastelsIndex.AccNecklaceN)
 		{
 			if (sCode.Length == 7)
 			{
@@ -1251,7 +1251,7 @@ public class SaveLoadController : MonoBehaviour
 		GO_Clothes.SetActive(true);
 
 		//얼굴장식 위치
-		if (iCategory == 1)
+		if (iCategory == (int)PastelsIndex.AdornmentB)
 		{
 			if (sCode.Substring(5, 1).Equals("D"))
 			{
@@ -1263,7 +1263,7 @@ public class SaveLoadController : MonoBehaviour
 			}
 		}
 		//옷 위치
-		if (iCategory == 5)
+		if (iCategory == (int)PastelsIndex.ShirtF)
 		{
 			if (sCode.Substring(5, 1).Equals("D"))
 			{
@@ -1275,7 +1275,7 @@ public class SaveLoadController : MonoBehaviour
 			}
 		}
 		//목걸이, 넥타이 위치
-		if (iCategory == 13)
+		if (iCategory == (int)PastelsIndex.AccNecklaceN)
 		{
 			if (sCode.Substring(5, 1).Equals("D"))
 			{

@@ -124,11 +124,11 @@ public class Singleton : MonoBehaviour
 
 		if (sSystemLanguage.Equals("Korean"))
 		{
-			iLanguage = ObscuredPrefs.GetInt("Language", 2);
+			iLanguage = ObscuredPrefs.GetInt("Language", GAME_LANGUAGE.GAME_LANGUAGE_KOREAN);
 		}
 		else if (sSystemLanguage.Equals("Japanese"))
 		{
-			iLanguage = ObscuredPrefs.GetInt("Language", 1);
+			iLanguage = ObscuredPrefs.GetInt("Language", GAME_LANGUAGE.GAME_LANGUAGE_JAPANESE);
 		}
 		else
 		{
