@@ -1118,8 +1118,7 @@ public class GameController : MonoBehaviour {
 	public void NoAds() {
 		S_Singleton.HideBannerAD();
 		int iOffsetY = 100;
-		Vector3 V_ButtonPosition = new Vector2(0f, 0f);
-		V_ButtonPosition = GO_ButtonInapp.transform.localPosition;
+		Vector3 V_ButtonPosition = GO_ButtonInapp.transform.localPosition;
 		V_ButtonPosition.y += iOffsetY;
 		GO_ButtonInapp.transform.localPosition = V_ButtonPosition;
 		V_ButtonPosition = GO_ButtonMenu.transform.localPosition;
@@ -1234,33 +1233,32 @@ public class GameController : MonoBehaviour {
 		}
 
 		// 코드에 따라 이미지 또는 애니메이션을 적용한다.
-		int iLayerIndex =  (int)'A';
-		int iPastelsIndex = 0;
+		int iSpriteIndex = 0;
 		if(sClothes.Substring(4, 1) == "0") {	// 움직임 없음
 			GO_Clothes.GetComponent<Animator>().runtimeAnimatorController = null;
 			if(iCurrentCategory == (int)PastelsIndex.EtcQ) {
 				// 일본어 기타 뱃지 생성 시 에러 잡기
 				for(int i = 0; i < Spr_ImagesQ.Length; i++){
 					if(sClothes == Spr_ImagesQ[i].name){
-						iPastelsIndex = i;
+						iSpriteIndex = i;
 						break;
 					}
 				}
-				GO_Clothes.GetComponent<Image>().sprite = Spr_ImagesQ[iPastelsIndex];
+				GO_Clothes.GetComponent<Image>().sprite = Spr_ImagesQ[iSpriteIndex];
 			} else if(iCurrentCategory == (int)PastelsIndex.FontS) {
 				for(int i = 0; i < Spr_ImagesS.Length; i++){
 					if(sClothes == Spr_ImagesS[i].name){
-						iPastelsIndex = i;
+						iSpriteIndex = i;
 						break;
 					}
 				}
-				GO_Clothes.GetComponent<Image>().sprite = Spr_ImagesS[iPastelsIndex];
+				GO_Clothes.GetComponent<Image>().sprite = Spr_ImagesS[iSpriteIndex];
 			} else {
-				sFile = "Images/" + (char)(iLayerIndex + iCurrentCategory) + "/";
+				sFile = "Images/" + (char)('A' + iCurrentCategory) + "/";
 				GO_Clothes.GetComponent<Image>().sprite = Resources.Load<Sprite>(sFile + sClothes);
 			}
 		} else {	// 움직임 있음
-			sFile = "ImagesAni/" + (char)(iLayerIndex + iCurrentCategory) + "/";
+			sFile = "ImagesAni/" + (char)('A' + iCurrentCategory) + "/";
 			GO_Clothes.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(sFile + sClothes);
 		}
 		GO_Clothes.SetActive(true);
@@ -1369,33 +1367,32 @@ public class GameController : MonoBehaviour {
 			entryDrag.callback.AddListener((eventData) => { DD.OnDrag(); });
 			et.triggers.Add(entryDrag);
 		}
-		int iLayerIndex =  (int)'A';
-		int iPastelsIndex = 0;
+		int iSpriteIndex = 0;
 		if(sClothes.Substring(4, 1) == "0") {
 			GO_Clothes.GetComponent<Animator>().runtimeAnimatorController = null;
 			if(iCategory == (int)PastelsIndex.EtcQ) {
 				// 일본어 기타 뱃지 생성 시 에러 잡기
 				for(int i = 0; i < Spr_ImagesQ.Length; i++){
 					if(sClothes == Spr_ImagesQ[i].name){
-						iPastelsIndex = i;
+						iSpriteIndex = i;
 						break;
 					}
 				}
-				GO_Clothes.GetComponent<Image>().sprite = Spr_ImagesQ[iPastelsIndex];
+				GO_Clothes.GetComponent<Image>().sprite = Spr_ImagesQ[iSpriteIndex];
 			} else if(iCategory == (int)PastelsIndex.FontS) {
 				for(int i = 0; i < Spr_ImagesS.Length; i++){
 					if(sClothes == Spr_ImagesS[i].name){
-						iPastelsIndex = i;
+						iSpriteIndex = i;
 						break;
 					}
 				}
-				GO_Clothes.GetComponent<Image>().sprite = Spr_ImagesS[iPastelsIndex];
+				GO_Clothes.GetComponent<Image>().sprite = Spr_ImagesS[iSpriteIndex];
 			} else {
-				sFile = "Images/" + (char)(iLayerIndex + iCategory) + "/";
+				sFile = "Images/" + (char)('A' + iCategory) + "/";
 				GO_Clothes.GetComponent<Image>().sprite = Resources.Load<Sprite>(sFile + sClothes);
 			}
 		} else {
-			sFile = "ImagesAni/" + (char)(iLayerIndex + iCategory) + "/";
+			sFile = "ImagesAni/" + (char)('A' + iCategory) + "/";
 			GO_Clothes.GetComponent<Animator>().runtimeAnimatorController = Resources.Load<RuntimeAnimatorController>(sFile + sClothes);
 		}
 		GO_Clothes.SetActive(true);

@@ -79,7 +79,6 @@ public class DragDropController : MonoBehaviour
 
     static Vector3 getScreenPosition()
     {
-        Vector3 v = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        return v;
+        return Camera.main.ScreenToWorldPoint(Input.mousePosition);
     }
 }

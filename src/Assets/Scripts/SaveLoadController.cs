@@ -1037,163 +1037,163 @@ public class SaveLoadController : MonoBehaviour
 
 		GC_Controller.LoadMultiItems(iCategory, iChoice, iPositionX, iPositionY);
 	}
-	void LoadSlot(int iParam1, int iParam2)
+	void LoadSlot(int iSlot, int iData)
 	{
 		//세이브 데이터 없을 때 초기화
-		if (sSaveData[iParam2] == "empty")
+		if (sSaveData[iData] == "empty")
 		{
 			//얼굴
-			LoadClothes(iParam1, GO_DataFace[iParam1], (int)PastelsIndex.SkinA, "A0000");
+			LoadClothes(iSlot, GO_DataFace[iSlot], (int)PastelsIndex.SkinA, "A0000");
 			//앞머리
-			LoadClothes(iParam1, GO_DataHairFront[iParam1], (int)PastelsIndex.HairFrontC, "C0000");
-			GO_DataHairBack[iParam1].SetActive(false);
-			GO_DataFaceAdorment[iParam1].SetActive(false);
-			GO_DataShirt[iParam1].SetActive(false);
-			GO_DataPants[iParam1].SetActive(false);
-			GO_DataOnepiece[iParam1].SetActive(false);
-			GO_DataPose[iParam1].SetActive(false);
-			GO_DataSocks[iParam1].SetActive(false);
-			GO_DataShoes[iParam1].SetActive(false);
-			GO_DataAccGlass[iParam1].SetActive(false);
-			GO_DataAccHairband[iParam1].SetActive(false);
-			GO_DataAccNecklace[iParam1].SetActive(false);
-			GO_DataAccEarring[iParam1].SetActive(false);
-			GO_DataAccBag[iParam1].SetActive(false);
+			LoadClothes(iSlot, GO_DataHairFront[iSlot], (int)PastelsIndex.HairFrontC, "C0000");
+			GO_DataHairBack[iSlot].SetActive(false);
+			GO_DataFaceAdorment[iSlot].SetActive(false);
+			GO_DataShirt[iSlot].SetActive(false);
+			GO_DataPants[iSlot].SetActive(false);
+			GO_DataOnepiece[iSlot].SetActive(false);
+			GO_DataPose[iSlot].SetActive(false);
+			GO_DataSocks[iSlot].SetActive(false);
+			GO_DataShoes[iSlot].SetActive(false);
+			GO_DataAccGlass[iSlot].SetActive(false);
+			GO_DataAccHairband[iSlot].SetActive(false);
+			GO_DataAccNecklace[iSlot].SetActive(false);
+			GO_DataAccEarring[iSlot].SetActive(false);
+			GO_DataAccBag[iSlot].SetActive(false);
 		}
 		else
 		{
 			BinaryFormatter bf = new BinaryFormatter();
-			MemoryStream ms = new MemoryStream(Convert.FromBase64String(sSaveData[iParam2]));
+			MemoryStream ms = new MemoryStream(Convert.FromBase64String(sSaveData[iData]));
 			SD_Data = (SaveData)bf.Deserialize(ms);
 
 			//얼굴
-			LoadClothes(iParam1, GO_DataFace[iParam1], (int)PastelsIndex.SkinA, SD_Data.sFace);
+			LoadClothes(iSlot, GO_DataFace[iSlot], (int)PastelsIndex.SkinA, SD_Data.sFace);
 			//얼굴장식
 			if (!SD_Data.sFaceAdorment.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataFaceAdorment[iParam1], (int)PastelsIndex.AdornmentB, SD_Data.sFaceAdorment);
+				LoadClothes(iSlot, GO_DataFaceAdorment[iSlot], (int)PastelsIndex.AdornmentB, SD_Data.sFaceAdorment);
 			}
 			else
 			{
-				GO_DataFaceAdorment[iParam1].SetActive(false);
+				GO_DataFaceAdorment[iSlot].SetActive(false);
 			}
 			//앞머리
-			LoadClothes(iParam1, GO_DataHairFront[iParam1], (int)PastelsIndex.HairFrontC, SD_Data.sHairFront);
+			LoadClothes(iSlot, GO_DataHairFront[iSlot], (int)PastelsIndex.HairFrontC, SD_Data.sHairFront);
 			//뒷머리
 			if (!SD_Data.sHairBack.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataHairBack[iParam1], (int)PastelsIndex.HairBackD, SD_Data.sHairBack);
+				LoadClothes(iSlot, GO_DataHairBack[iSlot], (int)PastelsIndex.HairBackD, SD_Data.sHairBack);
 			}
 			else
 			{
-				GO_DataHairBack[iParam1].SetActive(false);
+				GO_DataHairBack[iSlot].SetActive(false);
 			}
 			//원피스
 			if (!SD_Data.sOnepiece.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataOnepiece[iParam1], (int)PastelsIndex.DressE, SD_Data.sOnepiece);
+				LoadClothes(iSlot, GO_DataOnepiece[iSlot], (int)PastelsIndex.DressE, SD_Data.sOnepiece);
 			}
 			else
 			{
-				GO_DataOnepiece[iParam1].SetActive(false);
+				GO_DataOnepiece[iSlot].SetActive(false);
 			}
 			//옷
 			if (!SD_Data.sShirt.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataShirt[iParam1], (int)PastelsIndex.ShirtF, SD_Data.sShirt);
+				LoadClothes(iSlot, GO_DataShirt[iSlot], (int)PastelsIndex.ShirtF, SD_Data.sShirt);
 			}
 			else
 			{
-				GO_DataShirt[iParam1].SetActive(false);
+				GO_DataShirt[iSlot].SetActive(false);
 			}
 			//하의
 			if (!SD_Data.sPants.Equals("none"))
 			{
 				if (SD_Data.sPants.Substring(0, 1) == "G")
 				{
-					LoadClothes(iParam1, GO_DataPants[iParam1], (int)PastelsIndex.PantsG, SD_Data.sPants);
+					LoadClothes(iSlot, GO_DataPants[iSlot], (int)PastelsIndex.PantsG, SD_Data.sPants);
 				}
 				else
 				{
-					LoadClothes(iParam1, GO_DataPants[iParam1], (int)PastelsIndex.SkirtH, SD_Data.sPants);
+					LoadClothes(iSlot, GO_DataPants[iSlot], (int)PastelsIndex.SkirtH, SD_Data.sPants);
 				}
 
 			}
 			else
 			{
-				GO_DataPants[iParam1].SetActive(false);
+				GO_DataPants[iSlot].SetActive(false);
 			}
 			//포즈
 			if (!SD_Data.sPose.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataPose[iParam1], (int)PastelsIndex.PoseI, SD_Data.sPose);
+				LoadClothes(iSlot, GO_DataPose[iSlot], (int)PastelsIndex.PoseI, SD_Data.sPose);
 			}
 			else
 			{
-				GO_DataPose[iParam1].SetActive(false);
+				GO_DataPose[iSlot].SetActive(false);
 			}
 			//양말/스타킹
 			if (!SD_Data.sSocks.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataSocks[iParam1], (int)PastelsIndex.SocksJ, SD_Data.sSocks);
+				LoadClothes(iSlot, GO_DataSocks[iSlot], (int)PastelsIndex.SocksJ, SD_Data.sSocks);
 			}
 			else
 			{
-				GO_DataSocks[iParam1].SetActive(false);
+				GO_DataSocks[iSlot].SetActive(false);
 			}
 			//신발
 			if (!SD_Data.sShoes.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataShoes[iParam1], (int)PastelsIndex.ShoesK, SD_Data.sShoes);
+				LoadClothes(iSlot, GO_DataShoes[iSlot], (int)PastelsIndex.ShoesK, SD_Data.sShoes);
 			}
 			else
 			{
-				GO_DataShoes[iParam1].SetActive(false);
+				GO_DataShoes[iSlot].SetActive(false);
 			}
 			//안경
 			if (!SD_Data.sAccGlass.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataAccGlass[iParam1], (int)PastelsIndex.AccGlassL, SD_Data.sAccGlass);
+				LoadClothes(iSlot, GO_DataAccGlass[iSlot], (int)PastelsIndex.AccGlassL, SD_Data.sAccGlass);
 			}
 			else
 			{
-				GO_DataAccGlass[iParam1].SetActive(false);
+				GO_DataAccGlass[iSlot].SetActive(false);
 			}
 			//머리띠
 			if (!SD_Data.sAccHairband.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataAccHairband[iParam1], (int)PastelsIndex.AccHairbandM, SD_Data.sAccHairband);
+				LoadClothes(iSlot, GO_DataAccHairband[iSlot], (int)PastelsIndex.AccHairbandM, SD_Data.sAccHairband);
 			}
 			else
 			{
-				GO_DataAccHairband[iParam1].SetActive(false);
+				GO_DataAccHairband[iSlot].SetActive(false);
 			}
 			//목걸이
 			if (!SD_Data.sAccNecklace.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataAccNecklace[iParam1], (int)PastelsIndex.AccNecklaceN, SD_Data.sAccNecklace);
+				LoadClothes(iSlot, GO_DataAccNecklace[iSlot], (int)PastelsIndex.AccNecklaceN, SD_Data.sAccNecklace);
 			}
 			else
 			{
-				GO_DataAccNecklace[iParam1].SetActive(false);
+				GO_DataAccNecklace[iSlot].SetActive(false);
 			}
 			//귀걸이
 			if (!SD_Data.sAccEarring.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataAccEarring[iParam1], (int)PastelsIndex.AccEarringO, SD_Data.sAccEarring);
+				LoadClothes(iSlot, GO_DataAccEarring[iSlot], (int)PastelsIndex.AccEarringO, SD_Data.sAccEarring);
 			}
 			else
 			{
-				GO_DataAccEarring[iParam1].SetActive(false);
+				GO_DataAccEarring[iSlot].SetActive(false);
 			}
 			//가방
 			if (!SD_Data.sAccBag.Equals("none"))
 			{
-				LoadClothes(iParam1, GO_DataAccBag[iParam1], (int)PastelsIndex.AccBagP, SD_Data.sAccBag);
+				LoadClothes(iSlot, GO_DataAccBag[iSlot], (int)PastelsIndex.AccBagP, SD_Data.sAccBag);
 			}
 			else
 			{
-				GO_DataAccBag[iParam1].SetActive(false);
+				GO_DataAccBag[iSlot].SetActive(false);
 			}
 		}
 	}
@@ -1203,7 +1203,6 @@ public class SaveLoadController : MonoBehaviour
 	{
 		int iChoice = 0;
 		string sLoadResourcesPath = string.Empty;
-		char cGList = 'A';
 
 		if (iCategory == (int)PastelsIndex.AdornmentB || iCategory == (int)PastelsIndex.ShirtF || iCategory == (int)PastelsIndex.AccNecklaceN)
 		{
@@ -1239,11 +1238,11 @@ public class SaveLoadController : MonoBehaviour
 
 		if (sCode.Substring(4, 1).Equals("0"))
 		{
-			sLoadResourcesPath = "Images/" + (char)(cGList + iCategory) + "/";
+			sLoadResourcesPath = "Images/" + (char)('A' + iCategory) + "/";
 		}
 		else
 		{
-			sLoadResourcesPath = "ImagesAni/" + (char)(cGList + iCategory) + "/";
+			sLoadResourcesPath = "ImagesAni/" + (char)('A' + iCategory) + "/";
 		}
 		
 		GO_Clothes.GetComponent<Image>().sprite = Resources.Load<Sprite>(sLoadResourcesPath + sCode);
