@@ -1,4 +1,4 @@
-// One test a job (../shared/DESIGN.md's list), pressing the buttons as a user would.
+// One test a job, pressing the buttons as a user would.
 using System.IO;
 using System.Linq;
 using CodeStage.AntiCheat.ObscuredTypes;
@@ -8,7 +8,7 @@ using Xunit;
 
 public class JobTests {
 	[Fact]
-	public void J01_StartLoadsDataPlaysMusicShowsBannerAndTutorialOnFirstRunOnly() {
+	public void StartLoadsDataPlaysMusicShowsBannerAndTutorialOnFirstRunOnly() {
 		using Game g = new Game(bTutorial: true);
 		Assert.All(g.GC.PD_Data, d => Assert.NotEmpty(d.Llist));
 		AudioSource music = Singleton.instance.GetComponent<AudioSource>();
@@ -32,7 +32,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J02_CategoryClosesTheOldAndOpensTheNew() {
+	public void CategoryClosesTheOldAndOpensTheNew() {
 		using Game g = new Game();
 		g.Run("GameController.OnClickCategory 5");
 		Assert.Equal("UI_00", g.Sprite("Img_Category0"));
@@ -43,7 +43,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J03_DressTakesSizeColliderPositionAndAnimationFromTheData() {
+	public void DressTakesSizeColliderPositionAndAnimationFromTheData() {
 		using Game g = new Game();
 		g.Run("GameController.OnClickCategory 4", "GameController.OnClickItem 1");
 		GameObject dress = g["GO_Onepiece"];
@@ -56,7 +56,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J04_MultiItemsAreNewNamedItemsEachTime() {
+	public void MultiItemsAreNewNamedItemsEachTime() {
 		using Game g = new Game();
 		g.Run("GameController.OnClickCategory 16", "GameController.OnClickMultiItems 0", "GameController.OnClickMultiItems 2");
 		Assert.Equal(new[] { "Image_Etc0", "Image_Etc1" }, g.GC.GetListEtc().Select(go => go.name));
@@ -66,7 +66,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J05_BackgroundIsAColourOrATiledImage() {
+	public void BackgroundIsAColourOrATiledImage() {
 		using Game g = new Game();
 		UnityEngine.UI.Image bg = g["GO_Background"].GetComponent<UnityEngine.UI.Image>();
 		g.Run("GameController.OnClickBackground 1");
@@ -80,7 +80,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J06_AWornItemDraggedOntoTheBinIsHidden() {
+	public void AWornItemDraggedOntoTheBinIsHidden() {
 		using Game g = new Game();
 		g.Run("GameController.OnClickCategory 5", "GameController.OnClickItem 0", "touch 360 815", "move 360 700", "move 360 350");
 		Assert.True(g.Shown("GO_TrashArea"));
@@ -93,14 +93,14 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J07_DeleteButtonHidesTheOpenCategorysItem() {
+	public void DeleteButtonHidesTheOpenCategorysItem() {
 		using Game g = new Game();
 		g.Run("GameController.OnClickCategory 5", "GameController.OnClickItem 0", "GameController.OnClickDelete");
 		Assert.False(g.Shown("GO_Shirt"));
 	}
 
 	[Fact]
-	public void J08_ToggleSlidesTheMenusAndSwapsTheIcon() {
+	public void ToggleSlidesTheMenusAndSwapsTheIcon() {
 		using Game g = new Game();
 		g.Run("GameController.OnClickToggleMenu");
 		Assert.False(g.Shown("GO_MenuClothes"));
@@ -114,7 +114,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J09_SubMenuOpensClosesAndSpeaksTheChosenLanguage() {
+	public void SubMenuOpensClosesAndSpeaksTheChosenLanguage() {
 		using Game g = new Game();
 		g.Run("GameController.OnClickMenu");
 		Assert.True(g.Shown("GO_SubMenu"));
@@ -128,7 +128,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J10_FullScreenAndBack() {
+	public void FullScreenAndBack() {
 		using Game g = new Game();
 		g.Run("GameController.OnClickFullScreen");
 		Assert.True(g.Shown("GO_ButtonPicture") && g.Shown("GO_ButtonMovie") && g.Shown("GO_ButtonFullScreenCancel"));
@@ -141,7 +141,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J11_PictureWritesAJpgAndSaysWhere() {
+	public void PictureWritesAJpgAndSaysWhere() {
 		using Game g = new Game();
 		g.Run("GameController.OnClickFullScreen", "GameController.OnClickPicture");
 		string sFile = Assert.Single(g.Files("PastelGirl/Pictures"));
@@ -152,7 +152,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J12_MovieRecordsAGifAndSaysWhere() {
+	public void MovieRecordsAGifAndSaysWhere() {
 		using Game g = new Game();
 		g.Run("GameController.OnClickFullScreen", "GameController.OnClickMovie");
 		string sFile = Assert.Single(g.Files("PastelGirl/Movies"));
@@ -164,7 +164,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J13_ShareGoesFullScreenAndSharesTheTagAndLink() {
+	public void ShareGoesFullScreenAndSharesTheTagAndLink() {
 		using Game g = new Game();
 		g.Run("GameController.OnClickShare");
 		Assert.True(g.Logged("share: #PastelGirl\\nhttps://goo.gl/exampleMK"));
@@ -173,7 +173,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J14_InitializeAsksThenTakesEverythingOff() {
+	public void InitializeAsksThenTakesEverythingOff() {
 		using Game g = new Game();
 		g.Run("GameController.OnClickCategory 5", "GameController.OnClickItem 0", "GameController.OnClickBackground 2", "GameController.OnClickInit");
 		Assert.Equal("Any unsaved data will be deleted.\nDo you want to initialize?", g.Info);
@@ -188,7 +188,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J15_SavesAndTheCurrentSlotOutliveARestart() {
+	public void SavesAndTheCurrentSlotOutliveARestart() {
 		using Game g = new Game();
 		g.Run("GameController.OnClickCategory 5", "GameController.OnClickItem 0", "GameController.OnClickSaveLoad", "SaveLoadController.OnClickNext",
 			"SaveLoadController.OnSelectedSlot 2", "SaveLoadController.OnClickSave", "SaveLoadController.OnClickSaveLoadExit");
@@ -205,7 +205,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J16_SettingsOpensTheSettingsWindow() {
+	public void SettingsOpensTheSettingsWindow() {
 		using Game g = new Game();
 		g.Run("GameController.OnClickSetting");
 		Assert.True(g.Shown("GO_WindowSetting"));
@@ -214,7 +214,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J17_TutorialPagesAndClose() {
+	public void TutorialPagesAndClose() {
 		using Game g = new Game();
 		g.Run("GameController.OnClickTutorial");
 		Assert.Equal("1 / 7", g.Text("GO_WindowTutorial/Txt_Page"));
@@ -229,14 +229,14 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J18_MoreGamesOpensTheMarketsStore() {
+	public void MoreGamesOpensTheMarketsStore() {
 		using Game g = new Game();
 		g.Run("GameController.OnClickOtherGames");
 		Assert.True(g.Logged("OpenURL: https://play.google.com/store/apps/dev?id="));
 	}
 
 	[Fact]
-	public void J19_ExitStopsTheMusicAndLoadsMain() {
+	public void ExitStopsTheMusicAndLoadsMain() {
 		using Game g = new Game();
 		g.Run("GameController.OnClickExit");
 		Assert.Equal("Any unsaved data will be deleted.\nDo you want to exit the game?", g.Info);
@@ -247,7 +247,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J20_InAppOpensItsWindowOrSaysOffline() {
+	public void InAppOpensItsWindowOrSaysOffline() {
 		using(Game g = new Game()) {
 			g.Run("GameController.OnClickInApp");
 			Assert.True(g.Shown("GO_WindowInApp"));
@@ -260,7 +260,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J21_BackKeyClosesWhatIsOpenFirst() {
+	public void BackKeyClosesWhatIsOpenFirst() {
 		using Game g = new Game();
 		g.Run("key Escape");
 		Assert.True(g.Shown("GO_SubMenu"));
@@ -275,7 +275,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J22_CouponSuccessRecordsItsItemsAndSaysSo() {
+	public void CouponSuccessRecordsItsItemsAndSaysSo() {
 		using Game g = new Game();
 		g["GO_WindowInfo"].GetComponent<InfoController>().CouponSuccess(5);
 		Assert.Equal("Clothes and items have been added.", g.Info);
@@ -287,7 +287,7 @@ public class JobTests {
 	}
 
 	[Fact]
-	public void J23_SettingsOutliveARestartAndNoAdsKeepsTheBannerHidden() {
+	public void SettingsOutliveARestartAndNoAdsKeepsTheBannerHidden() {
 		using Game g = new Game();
 		g.Run("Singleton.SetLanguage 1", "Singleton.SetMusicVolume 0.25", "Singleton.SetSoundVolume 0.5", "Singleton.SetGameID abc");
 		Singleton.instance.SetNoAds(true);
